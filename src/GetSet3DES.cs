@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data.SqlClient;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+
+namespace SetConnString
+{
+    class GetSet3DES
+    {
+        private static readonly string _SKEY = "REPLACE_WITH_BASE64_3DES_KEY";
+        private static readonly string _SIV = "REPLACE_WITH_BASE64_IV";
+        internal static bool CheckString(string encrypt, string decrypt)
+        {
+            string encrypt1 = GetEncryptString(encrypt);
+            string decrypt2 = GetDecryptString(decrypt);
+
+            if(encrypt1 == decrypt && decrypt2 == encrypt)
+            {
+                return true;
+            }
+            return false;
+        }
+        internal static string GetEncryptString(string Value)
+        {
+            string EncryptString = encryptString(Value, _SKEY, _SIV);
+            return EncryptString;
+            
+        }
+
+        internal static string GetDecryptString(string Value)
+        {
+            string DecryptString = decryptString(Value, _SKEY, _SIV);
+            return DecryptString;
+        }
+
+
+        private static string encryptString(string Value, string sKey, string sIV)
+        {
+            SymmetricAlgorithm tc;
+            tc = new TripleDESCryptoServiceProvider();
+            tc.Key = Convert.FromBase64String(sKey);
+            tc.IV = Convert.FromBase64String(sIV);
+            tc.Mode = CipherMode.ECB;
+            tc.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform tick;
+            tick = tc.CreateEncryptor(tc.Key, tc.IV);
+
+            MemoryStream Mstrm;
+            CryptoStream Cstrm;
+            byte[] plaintxt1;
+
+            plaintxt1 = System.Text.Encoding.UTF8.GetBytes(Value);
+
+            Mstrm = new MemoryStream();
+            Cstrm = new CryptoStream(Mstrm, tick, CryptoStreamMode.Write);
+
+            // write the entire block to the crypto stream and close it
+            Cstrm.Write(plaintxt1, 0, plaintxt1.Length);
+            Cstrm.FlushFinalBlock();
+            Cstrm.Close();
+
+            return Convert.ToBase64String(Mstrm.ToArray());
+        }
+
+        private static string decryptString(string Value, string sKey, string sIV)
+        {
+            SymmetricAlgorithm tc;
+            tc = new TripleDESCryptoServiceProvider();
+            tc.Key = Convert.FromBase64String(sKey);
+            tc.IV = Convert.FromBase64String(sIV);
+
+            tc.Mode = CipherMode.ECB;
+            tc.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform tick;
+
+            tick = tc.CreateDecryptor(tc.Key, tc.IV);
+
+            MemoryStream Mstrm;
+            CryptoStream Cstrm;
+            byte[] plaintxt1;
+
+            plaintxt1 = Convert.FromBase64String(Value);
+
+            Mstrm = new MemoryStream();
+            Cstrm = new CryptoStream(Mstrm, tick, CryptoStreamMode.Write);
+
+            // write the entire block to the crypto stream and close it
+            Cstrm.Write(plaintxt1, 0, plaintxt1.Length);
+            Cstrm.FlushFinalBlock();
+            Cstrm.Close();
+
+            return System.Text.Encoding.UTF8.GetString(Mstrm.ToArray());
+        }
+    }
+}
