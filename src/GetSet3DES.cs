@@ -11,8 +11,8 @@ namespace SetConnString
 {
     class GetSet3DES
     {
-        private static readonly string _SKEY = "REPLACE_WITH_BASE64_3DES_KEY";
-        private static readonly string _SIV = "REPLACE_WITH_BASE64_IV";
+        private static readonly string _SKEY = "iXmY+xjkraAmsu1CLlXDClfjioomd0wa";
+        private static readonly string _SIV = "9D/Sk4eTfVU=";
         internal static bool CheckString(string encrypt, string decrypt)
         {
             string encrypt1 = GetEncryptString(encrypt);
