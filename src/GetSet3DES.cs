@@ -16,7 +16,7 @@ namespace SetConnString
         internal static bool CheckString(string encrypt, string decrypt)
         {
             string encrypt1 = GetEncryptString(encrypt);
-            string decrypt2 = GetDecryptString(decrypt);
+            string decrypt2 = encrypt1 == decrypt ? GetDecryptString(decrypt) : null;
 
             if(encrypt1 == decrypt && decrypt2 == encrypt)
             {

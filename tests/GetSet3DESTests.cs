@@ -20,6 +20,7 @@ namespace SetConnString
             string encrypted = GetSet3DES.GetEncryptString(ConnString);
             Assert.True(GetSet3DES.CheckString(ConnString, encrypted));
             Assert.False(GetSet3DES.CheckString(ConnString + "2", encrypted));
+            Assert.False(GetSet3DES.CheckString(ConnString, ConnString));
         }
     }
 }
