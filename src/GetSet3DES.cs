@@ -13,12 +13,12 @@ namespace SetConnString
     {
         private static readonly string _SKEY = "iXmY+xjkraAmsu1CLlXDClfjioomd0wa";
         private static readonly string _SIV = "9D/Sk4eTfVU=";
-        internal static bool CheckString(string encrypt, string decrypt)
+        internal static bool CheckString(string value, string encryptedValue)
         {
-            string encrypt1 = GetEncryptString(encrypt);
-            string decrypt2 = encrypt1 == decrypt ? GetDecryptString(decrypt) : null;
+            string expectedEncrypted = GetEncryptString(value);
+            string decryptedValue = expectedEncrypted == encryptedValue ? GetDecryptString(encryptedValue) : null;
 
-            if(encrypt1 == decrypt && decrypt2 == encrypt)
+            if(expectedEncrypted == encryptedValue && decryptedValue == value)
             {
                 return true;
             }
