@@ -26,15 +26,13 @@ namespace SetConnString
         }
         internal static string GetEncryptString(string Value)
         {
-            string EncryptString = encryptString(Value, _SKEY, _SIV);
-            return EncryptString;
+            return encryptString(Value, _SKEY, _SIV);
             
         }
 
         internal static string GetDecryptString(string Value)
         {
-            string DecryptString = decryptString(Value, _SKEY, _SIV);
-            return DecryptString;
+            return decryptString(Value, _SKEY, _SIV);
         }
 
 
