@@ -45,8 +45,8 @@ namespace SetConnString
             tc.Mode = CipherMode.ECB;
             tc.Padding = PaddingMode.PKCS7;
 
-            ICryptoTransform tick;
-            tick = tc.CreateEncryptor(tc.Key, tc.IV);
+            ICryptoTransform transform;
+            transform = tc.CreateEncryptor(tc.Key, tc.IV);
 
             MemoryStream Mstrm;
             CryptoStream Cstrm;
@@ -55,7 +55,7 @@ namespace SetConnString
             plaintxt1 = System.Text.Encoding.UTF8.GetBytes(Value);
 
             Mstrm = new MemoryStream();
-            Cstrm = new CryptoStream(Mstrm, tick, CryptoStreamMode.Write);
+            Cstrm = new CryptoStream(Mstrm, transform, CryptoStreamMode.Write);
 
             // write the entire block to the crypto stream and close it
             Cstrm.Write(plaintxt1, 0, plaintxt1.Length);
@@ -75,9 +75,9 @@ namespace SetConnString
             tc.Mode = CipherMode.ECB;
             tc.Padding = PaddingMode.PKCS7;
 
-            ICryptoTransform tick;
+            ICryptoTransform transform;
 
-            tick = tc.CreateDecryptor(tc.Key, tc.IV);
+            transform = tc.CreateDecryptor(tc.Key, tc.IV);
 
             MemoryStream Mstrm;
             CryptoStream Cstrm;
@@ -86,7 +86,7 @@ namespace SetConnString
             plaintxt1 = Convert.FromBase64String(Value);
 
             Mstrm = new MemoryStream();
-            Cstrm = new CryptoStream(Mstrm, tick, CryptoStreamMode.Write);
+            Cstrm = new CryptoStream(Mstrm, transform, CryptoStreamMode.Write);
 
             // write the entire block to the crypto stream and close it
             Cstrm.Write(plaintxt1, 0, plaintxt1.Length);
