@@ -50,15 +50,15 @@ namespace SetConnString
 
             MemoryStream Mstrm;
             CryptoStream Cstrm;
-            byte[] plaintxt1;
+            byte[] plaintxt;
 
-            plaintxt1 = System.Text.Encoding.UTF8.GetBytes(Value);
+            plaintxt = System.Text.Encoding.UTF8.GetBytes(Value);
 
             Mstrm = new MemoryStream();
             Cstrm = new CryptoStream(Mstrm, transform, CryptoStreamMode.Write);
 
             // write the entire block to the crypto stream and close it
-            Cstrm.Write(plaintxt1, 0, plaintxt1.Length);
+            Cstrm.Write(plaintxt, 0, plaintxt.Length);
             Cstrm.FlushFinalBlock();
             Cstrm.Close();
 
@@ -81,15 +81,15 @@ namespace SetConnString
 
             MemoryStream Mstrm;
             CryptoStream Cstrm;
-            byte[] plaintxt1;
+            byte[] ciphertxt;
 
-            plaintxt1 = Convert.FromBase64String(Value);
+            ciphertxt = Convert.FromBase64String(Value);
 
             Mstrm = new MemoryStream();
             Cstrm = new CryptoStream(Mstrm, transform, CryptoStreamMode.Write);
 
             // write the entire block to the crypto stream and close it
-            Cstrm.Write(plaintxt1, 0, plaintxt1.Length);
+            Cstrm.Write(ciphertxt, 0, ciphertxt.Length);
             Cstrm.FlushFinalBlock();
             Cstrm.Close();
 
